@@ -93,12 +93,17 @@ public static class Player {
 			Console.WriteLine ("quit");
 	}
 
-	// A message goes to the script's method of that name, private or not, where it has one.
+	// A message goes to the script's method of that name, private or not, where it has one. As in the
+	// engine, an error that it throws is written out and the frame goes on.
 	static void Send (MonoBehaviour script, string message)
 	{
 		MethodInfo method = script.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if (method != null)
-			method.Invoke (script, null);
+		try {
+			if (method != null)
+				method.Invoke (script, null);
+		} catch (TargetInvocationException e) {
+			Console.WriteLine (e.InnerException.Message);
+		}
 	}
 
 	// Replaces the whole scene with the one of this build index.

@@ -59,7 +59,15 @@ namespace UnityEngine {
 		public static readonly List<GameObject> scene = new List<GameObject> ();
 		// For the player: the scripts attached.
 		public readonly List<MonoBehaviour> components = new List<MonoBehaviour> ();
-		public Transform transform { get; } = new Transform ();
+		readonly Transform place = new Transform ();
+		// As in the engine, a destroyed object's transform can no longer be read.
+		public Transform transform {
+			get {
+				if (destroyed)
+					throw new InvalidOperationException ("The GameObject " + name + " has been destroyed but is still read.");
+				return place;
+			}
+		}
 
 		public GameObject (string name)
 		{
