@@ -35,8 +35,9 @@ public class Gamecontroller : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// GameObject.Find returns null when no active object has the name. The null test in
-		// OnMouseDrag then skips the snapping for the first three pieces.
+		// GameObject.Find returns null when no active object has the name. The null tests in
+		// OnMouseDrag then skip the snapping: all of it for a missing first, second or third piece
+		// or slot, and only its own for a missing or destroyed piece five or six.
 		replacer1 = GameObject.Find ("replacer1");
 		replacer2 = GameObject.Find ("replacer2");
 		replacer3 = GameObject.Find ("replacer3");
@@ -147,6 +148,8 @@ public class Gamecontroller : MonoBehaviour {
 						// This piece uses a tighter zone of plus or minus 0.1 and is tested
 						// against three slots in the order 3a2, 3a1, 3a3. Of these, only the 3a3
 						// test sets a flag that the win check reads.
+						if(replacer5 != null)
+						{
 						if(replacer5.transform.position.x <= container3a2.transform.position.x + 0.1 && replacer5.transform.position.x >= container3a2.transform.position.x - 0.1
 							   && replacer5.transform.position.y <= container3a2.transform.position.y + 0.1 && replacer5.transform.position.y >= container3a2.transform.position.y - 0.1)
 				{
@@ -186,8 +189,10 @@ public class Gamecontroller : MonoBehaviour {
 						chk6 = false;
 						Debug.Log ("replace5 false!");
 				}
+						}
 
 									// The last piece also uses the plus or minus 0.1 zone.
+									if(replacer6 != null)
 									if(replacer6.transform.position.x <= container3b.transform.position.x + 0.1 && replacer6.transform.position.x >= container3b.transform.position.x - 0.1
 									   && replacer6.transform.position.y <= container3b.transform.position.y + 0.1 && replacer6.transform.position.y >= container3b.transform.position.y - 0.1)
 				{

@@ -110,6 +110,9 @@ public class GameTests {
 		Play (ToGame + "down 767 750\ndrag 321 154\ndown 967 750\ndrag 621 154");
 		Assert.Equal (new Vector3 (-7, -7, 0), At ("replacer5"));
 		Assert.Equal (new Vector3 (-1, -7, 0), At ("replacer6"));
+		// replacer6 still snaps once replacer5 is destroyed.
+		Play (ToGame + "down 767 750\nup 917 750\ndown 967 750\ndrag 621 154");
+		Assert.Equal (new Vector3 (-1, -7, 0), At ("replacer6"));
 	}
 
 	[Fact]
