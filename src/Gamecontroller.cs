@@ -215,9 +215,8 @@ public class Gamecontroller : MonoBehaviour {
         Vector3 temp = Input.mousePosition;
 		Vector3 mousePos = new Vector3 (temp.x, Input.mousePosition.y, 10f);
 		Vector3 objPos = Camera.main.ScreenToWorldPoint (mousePos);
-		// && binds tighter than ||, so the piece is destroyed when released with x between 0.7 and
-		// 13, or with y between -0.8 and 10.
-		if(objPos.x > 0.7 && objPos.x < 13 || objPos.y > -0.8 && objPos.y < 10)
+		// The piece is destroyed when released with x between 0.7 and 13 and y between -0.8 and 10.
+		if(objPos.x > 0.7 && objPos.x < 13 && objPos.y > -0.8 && objPos.y < 10)
 			Destroy(this.gameObject);
 		
 						// The win test reads the flags of this instance only, and they are updated

@@ -118,10 +118,10 @@ public class GameTests {
 	[Fact]
 	public void DropDestroysOnlyInsideZone ()
 	{
-		string output = Play (ToGame + "down 167 750\nup 167 750\ndown 367 750\nup 67 400\ndown 567 750\nup 1327 250");
-		Assert.Contains ("destroy replacer1", output);
+		string output = Play (ToGame + "down 167 750\nup 167 750\ndown 367 750\nup 917 250\ndown 567 750\nup 917 750");
+		Assert.DoesNotContain ("destroy replacer1", output);
 		Assert.DoesNotContain ("destroy replacer2", output);
-		Assert.DoesNotContain ("destroy replacer3", output);
+		Assert.Contains ("destroy replacer3", output);
 	}
 
 	[Fact]
