@@ -19,7 +19,6 @@ public class timercont : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		float ratioX = 1;
 		float scaleWidth = Screen.width;
 		float scaleHeight = Screen.height;
 		// Scales a position laid out for a 2667 by 2000 screen. On 1334 by 1000, width is 775 and
@@ -28,6 +27,6 @@ public class timercont : MonoBehaviour {
 		int height = (int)(150*(scaleHeight/2000));
 		
 		// The "0" format rounds to whole seconds, so 0.4 shows as 0.
-		GUI.Box(new Rect((width+5), (height+3), 100, 30),string.Empty+Timer.ToString("0"));
+		GUI.Box(new Rect((width+5), (height+3), 100, 30),Timer.ToString("0"));
 	}
 }
