@@ -21,12 +21,12 @@ public class timercont : MonoBehaviour {
 	void OnGUI(){
 		float scaleWidth = Screen.width;
 		float scaleHeight = Screen.height;
-		// Scales a position laid out for a 2667 by 2000 screen. On 1334 by 1000, width is 775 and
-		// height is 75. The box itself stays 100 by 30 pixels.
-		int width = (int)(1550*(scaleWidth/2667));
-		int height = (int)(150*(scaleHeight/2000));
+		// Scales a position laid out for a 2667 by 2000 screen. On 1334 by 1000, left is 775 and
+		// top is 75. The box itself stays 100 by 30 pixels.
+		int left = (int)(1550*(scaleWidth/2667));
+		int top = (int)(150*(scaleHeight/2000));
 		
 		// The "0" format rounds to whole seconds, so 0.4 shows as 0.
-		GUI.Box(new Rect((width+5), (height+3), 100, 30),Timer.ToString("0"));
+		GUI.Box(new Rect((left+5), (top+3), 100, 30),Timer.ToString("0"));
 	}
 }
