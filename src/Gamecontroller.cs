@@ -86,10 +86,9 @@ public class Gamecontroller : MonoBehaviour {
 
 	void OnMouseDrag()
 	{
-        Vector3 temp = Input.mousePosition;
 		// A depth of 10 puts the point 10 units in front of the camera, so ScreenToWorldPoint
 		// lands on the plane the pieces sit on.
-		Vector3 mousePos = new Vector3 (temp.x,Input.mousePosition.y, 10f);
+		Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 10f);
 		// .Z is the distance of the game object from the camera
 		Vector3 objPos = Camera.main.ScreenToWorldPoint (mousePos);
 		// When the pointer is outside this x range, the piece stays where it last was. It is not
@@ -212,8 +211,7 @@ public class Gamecontroller : MonoBehaviour {
 
 	void OnMouseUp()
 	{
-        Vector3 temp = Input.mousePosition;
-		Vector3 mousePos = new Vector3 (temp.x, Input.mousePosition.y, 10f);
+		Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 10f);
 		Vector3 objPos = Camera.main.ScreenToWorldPoint (mousePos);
 		// The piece is destroyed when released with x between 0.7 and 13 and y between -0.8 and 10.
 		if(objPos.x > 0.7 && objPos.x < 13 && objPos.y > -0.8 && objPos.y < 10)

@@ -16,8 +16,7 @@ public class intro : MonoBehaviour {
 	{
 		// The offset is the frame count times speed, so the scroll rate depends on frame rate.
 		// Speed must be negative for x to pass -36.
-		Vector3 temp = new Vector3 (x * speed, 0, 0);
-		transform.position = temp;
+		transform.position = new Vector3 (x * speed, 0, 0);
 		x = x + 1;
 
 		// Build index 1 is the menu.
